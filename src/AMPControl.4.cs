@@ -253,7 +253,7 @@ namespace MIBEVO.AmpControl {
         /// <summary>
         /// Stored IPs may use commas instead of dots. A null input becomes 0.0.0.0.
         /// </summary>
-        public string ConvertIP(string MIBEVO_IP) {
+        public static string ConvertIP(string MIBEVO_IP) {
             var ActIP = "0.0.0.0";
 
             if (MIBEVO_IP != null) {

@@ -277,6 +277,11 @@ namespace MIBEVO.AmpControl
             dB1.Show();
         }
 
+        private void exitToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
         private void ChannelA_btn_Click(object sender, EventArgs e)
         {
             if (CurrentAmp.Active)

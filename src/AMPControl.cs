@@ -133,6 +133,7 @@ namespace MIBEVO.AmpControl
         private Timer OnlinePingTimer;
         private Button button2;
         private Button button4;
+        private Button button5;
         private TableLayoutPanel tableLayoutPanel17;
         private Button ChannelA_btn;
         private Button ChanneB_mute_btn;

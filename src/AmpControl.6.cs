@@ -16,6 +16,12 @@ namespace MIBEVO.AmpControl
 {
     public partial class AMPControl : Form
     {
+        public enum dB_SettingType { Volume_CHA = 0, Volume_CHB = 1, Sensitivity_CHA = 2, Sensitivity_CHB = 3, Limiter_CHA = 4, Limiter_CHB = 5 }
+
+        public enum GangingType { VolumeGanging = 0, SensGanging = 1, LimiterGanging = 2 }
+
+        public enum AmplifierType { MPD6_2K, MPD6_4K, MPD6_6K, MPD6_8K, MPD3_5K }
+
         /// <summary>
         /// Pairs an amplifier address with whether it answered; holds no logic of its own.
         /// </summary>
@@ -299,8 +305,8 @@ namespace MIBEVO.AmpControl
                 ChA.BackColor = Color.Green;
                 ChB.BackColor = Color.Green;
 
-                ChA.Font = new Font("Serif", 10, FontStyle.Bold);
-                ChB.Font = new Font("Serif", 10, FontStyle.Bold);
+                ChA.Font = new Font("Serif", 9, FontStyle.Bold);
+                ChB.Font = new Font("Serif", 9, FontStyle.Bold);
             }
             
             public void CheckChannelLock()
@@ -432,6 +438,7 @@ namespace MIBEVO.AmpControl
                 ProgressColor = Back;
                 BackgroundColor = Color.Black;
             }           
+            public int Tp { get; set; }
             public void Scale(int H)
             {
                 Height = H;
@@ -452,6 +459,26 @@ namespace MIBEVO.AmpControl
                 Maximum = max;
                 Minimum = min;
                 Value = value;    
+            }
+            public int Tp { get; set; }
+            public int Mode { get; set; }
+            public bool OnFocus { get; set; }
+            public bool RefreshHold { get; set; }
+
+            protected override void OnGotFocus(EventArgs e)
+            {
+                OnFocus = true;
+                base.OnGotFocus(e);
+            }
+
+            /// <summary>
+            /// The user's action on the slider is over: FocusTimer_Tick then lets GetPackage poll.
+            /// </summary>
+            protected override void OnLostFocus(EventArgs e)
+            {
+                OnFocus = false;
+                RefreshHold = true;
+                base.OnLostFocus(e);
             }
         }
 

@@ -1,0 +1,23 @@
+using System.Linq;
+using MIBEVO.AmpControl;
+using Xunit;
+
+namespace AmpControl.Tests
+{
+    public class StartTests
+    {
+        [Fact]
+        public void StartBuildsTheSettingPanelsAndMeters()
+        {
+            using (Ui ui = new Ui())
+            {
+                Assert.Equal(3, ui.Main.DbSettingList.Count);
+                Assert.Equal(new[] { 0, 1, 2, 3, 4, 5 }, ui.Main.DbTrackList.Cast<AMPControl.dBTrackBar>().Select(t => t.Tp).OrderBy(t => t));
+                Assert.Equal(6, ui.Main.DbLabelList.Count);
+                Assert.Equal(6, ui.Main.DbBarList.Count);
+                AMPControl.dB_Bar[] Meters = { ui.Main.ChA_PeakV, ui.Main.ChB_PeakV, ui.Main.ChA_AverageV, ui.Main.ChB_AverageV, ui.Main.ChA_PeakI, ui.Main.ChB_PeakI, ui.Main.PSU_Temp, ui.Main.AMP_Temp, ui.Main.ACIN_Bar, ui.Main.Fan_Bar };
+                Assert.All(Meters, m => Assert.NotNull(m.Parent));
+            }
+        }
+    }
+}
