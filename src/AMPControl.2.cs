@@ -536,11 +536,11 @@ namespace MIBEVO.AmpControl
 
 
                          // The device-reported name and group replace the local ones on every good
-                         // poll.
+                         // poll; the name box is left alone while the user is typing in it.
                          CurrentAmp.Name = ParmetersCHA_Name;
                          CurrentAmp.Group= GroupName;
 
-                        AmpNameTxt.Text=CurrentAmp.Name;
+                        if (!AmpNameTxt.Focused) AmpNameTxt.Text=CurrentAmp.Name;
 
                     }
 

@@ -393,10 +393,11 @@ namespace MIBEVO.AmpControl {
             } );
 
             //Filter Dupli Tasks
+            this.HTTP_Commands = new List<CommandTask>();
             FilteredTasks.ForEach(f => {
-                // A filtered task is added back only if no queued command has exactly the same Cmd
-                // text, so identical commands are never queued twice.
-                var Found = this.HTTP_Commands.Find(i => i.Cmd == f.Cmd);
+                // A filtered task is added back only if no queued command for the same address has
+                // exactly the same Cmd text, so identical commands are never queued twice.
+                var Found = this.HTTP_Commands.Find(i => i.Cmd == f.Cmd && i.TargetIP == f.TargetIP);
                 if (Found == null) {
                     this.HTTP_Commands.Add(f);
                 }

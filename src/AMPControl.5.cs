@@ -138,10 +138,12 @@ namespace MIBEVO.AmpControl
 
         private void AmpNameTxt_TextChanged(object sender, EventArgs e)
         {
-            // A lighter background marks a name of full length, five characters.
+            // A lighter background marks a name of full length, five characters; a full name is
+            // sent from the state panel's next repaint.
             if (AmpNameTxt.Text.Length == 5)
             {
                 AmpNameTxt.BackColor = System.Drawing.Color.FromArgb(114, 114, 114);
+                ChA_StatePanel.Invalidate();
             }
             else
             {
