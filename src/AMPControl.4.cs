@@ -476,6 +476,7 @@ namespace MIBEVO.AmpControl {
                                         }
                                     } );
                                     Program.GlobalInfo.Groups.Remove( ExGrp );
+                                    Program.RefreshNodes = true;
                                     RefreshNodes();
                                 }
                             }
@@ -489,6 +490,7 @@ namespace MIBEVO.AmpControl {
 
                             if ( dlRes == DialogResult.Yes ) {
                                 Program.GlobalInfo.Amplifiers.Remove( ExAmp );
+                                Program.RefreshNodes = true;
                                 RefreshNodes();
                             }
                         }
@@ -506,6 +508,7 @@ namespace MIBEVO.AmpControl {
 
                             if ( dlRes == DialogResult.Yes ) {
                                 Program.GlobalInfo.Amplifiers.Remove( ExAmp );
+                                Program.RefreshNodes = true;
                                 RefreshNodes();
                             }
                         }

@@ -43,10 +43,10 @@ namespace AmpControl.Tests
         /// <summary>
         /// Calls an event handler of the main window, such as a timer's Tick.
         /// </summary>
-        public void Fire(string Handler)
+        public void Fire(string Handler, EventArgs e = null)
         {
             typeof(AMPControl).GetMethod(Handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
-                .Invoke(Main, new object[] { Main, EventArgs.Empty });
+                .Invoke(Main, new object[] { Main, e ?? EventArgs.Empty });
         }
 
         public AmpSim.Amplifier Sim(string Address, string Name = "AMP01", string Model = "TEST1")
@@ -105,30 +105,38 @@ namespace AmpControl.Tests
         }
 
         /// <summary>
-        /// Runs Act on the next window that opens over the main one (a message box or a file
-        /// dialog) while the code under test waits on it.
+        /// Answers the next window that opens over the main one with this button (a message box
+        /// or a file dialog) while the code under test waits on it; Fill runs first.
         /// </summary>
-        public static void OnDialog(Action<Form> Act)
+        public static void Answer(string Button, Action<Form> Fill = null)
         {
             Timer t = new Timer { Interval = 100 };
             t.Tick += (s, e) =>
             {
-                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(o => o.Modal);
+                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(o => o.Modal && All(o).OfType<Button>().Any(b => b.Text == Button));
                 if (f == null) return;
                 t.Stop();
-                Act(f);
+                Fill?.Invoke(f);
+                All(f).OfType<Button>().First(b => b.Text == Button).PerformClick();
             };
             t.Start();
+        }
+
+        /// <summary>
+        /// Answers a file dialog with this file and then the message box that may follow it.
+        /// </summary>
+        public static void AnswerFile(string Button, string File)
+        {
+            Answer(Button, f =>
+            {
+                All(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = File;
+                Answer("OK");
+            });
         }
 
         public static IEnumerable<Control> All(Control c)
         {
             return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
-        }
-
-        public static void Click(Form f, string Button)
-        {
-            All(f).OfType<Button>().First(b => b.Text == Button).PerformClick();
         }
 
         public void Dispose()
