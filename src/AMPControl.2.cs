@@ -439,10 +439,8 @@ namespace MIBEVO.AmpControl
                         PSU_Temp_label.Text = ActualParams.PsuTherm.ToString() + " C";
 
 
-                        // PSU_Temp is assigned the amplifier temperature and AMP_Temp the PSU
-                        // temperature. Each label above shows its own reading.
-                        PSU_Temp.Value = ActualParams.AmpTherm;
-                        AMP_Temp.Value = ActualParams.PsuTherm;
+                        PSU_Temp.Value = ActualParams.PsuTherm;
+                        AMP_Temp.Value = ActualParams.AmpTherm;
 
 
                         ActualParams.ChannelA_State = RecPack.ChA_State;

@@ -406,9 +406,8 @@ namespace MIBEVO.AmpControl
                     }
                 });
                 AmpNameTxt.Text = CurrentAmp.Name;
-                // The next line always overrides this assignment with CurrentAmp.Group.
                 if (CurrentAmp.Group == "") GroupCmb.Text = "--";
-                GroupCmb.Text = CurrentAmp.Group;
+                else GroupCmb.Text = CurrentAmp.Group;
                 AmpDsc.Text = CurrentAmp.NameDetails;
                 GroupDsc.Text = CurrentAmp.GroupDetais;
                 CurrentAmp.Active = true;

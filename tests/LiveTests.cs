@@ -74,6 +74,20 @@ namespace AmpControl.Tests
         }
 
         [Fact]
+        public void EachTemperatureBarShowsItsOwnReading()
+        {
+            using (Ui ui = new Ui())
+            {
+                AmpSim.Amplifier sim = Selected(ui, "127.0.0.31");
+                sim.PsuTemp = 60;
+                sim.AmpTemp = 30;
+                ui.Fire("GetPacketTimer_Tick");
+                Assert.Equal(60, ui.Main.PSU_Temp.Value);
+                Assert.Equal(30, ui.Main.AMP_Temp.Value);
+            }
+        }
+
+        [Fact]
         public void SliderChangeReachesTheAmplifierAndItsGroup()
         {
             using (Ui ui = new Ui())

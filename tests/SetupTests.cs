@@ -122,6 +122,20 @@ namespace AmpControl.Tests
         }
 
         [Fact]
+        public void AmplifierInNoGroupShowsDashes()
+        {
+            using (Ui ui = new Ui())
+            {
+                Program.AmpGroup g = ui.AddGroup("GRP01");
+                ui.AddAmp("127.0.0.65", "AMP01", 0, g.Id);
+                ui.AddAmp("127.0.0.66", "AMP02");
+                ui.Select("AMP01 MPD6_2K");
+                ui.Select("AMP02 MPD6_2K");
+                Assert.Equal("--", ui.Get<Control>("GroupCmb").Text);
+            }
+        }
+
+        [Fact]
         public void DeletingAGroupUngroupsItsMembers()
         {
             using (Ui ui = new Ui())
