@@ -24,6 +24,19 @@ namespace AmpControl.Tests
             return sim;
         }
 
+        /// <summary>
+        /// The user holds the slider and moves it; the screen and focus timers then tick.
+        /// </summary>
+        private static dBTrackBar Move(Ui ui, dB_SettingType Tp, int Value)
+        {
+            dBTrackBar Slider = ui.Slider(Tp);
+            Slider.OnFocus = true;
+            Slider.Value = Value;
+            ui.Fire("timer1_Tick");
+            ui.Fire("FocusTimer_Tick");
+            return Slider;
+        }
+
         private static string Text(Ui ui, string Label)
         {
             return ui.Get<Control>(Label).Text;
@@ -101,11 +114,7 @@ namespace AmpControl.Tests
                 ui.Select("AMP01 MPD6_2K");
                 ui.Fire("GetPacketTimer_Tick");
 
-                dBTrackBar Slider = ui.Slider(dB_SettingType.Sensitivity_CHA);
-                Slider.OnFocus = true;
-                Slider.Value = 180;
-                ui.Fire("timer1_Tick");
-                ui.Fire("FocusTimer_Tick");
+                dBTrackBar Slider = Move(ui, dB_SettingType.Sensitivity_CHA, 180);
                 Assert.Equal(180, sim.SensA);
                 Assert.Equal(180, member.SensA);
                 CustomLabel Label = ui.Main.DbLabelList.Cast<CustomLabel>().First(l => l.Tp == (int)dB_SettingType.Sensitivity_CHA);
@@ -135,11 +144,7 @@ namespace AmpControl.Tests
                 Assert.Equal("Channels AB", Lock.ChA.Text);
                 Assert.False(ui.Slider(dB_SettingType.Limiter_CHB).Visible);
 
-                dBTrackBar Slider = ui.Slider(dB_SettingType.Limiter_CHA);
-                Slider.OnFocus = true;
-                Slider.Value = 60;
-                ui.Fire("timer1_Tick");
-                ui.Fire("FocusTimer_Tick");
+                Move(ui, dB_SettingType.Limiter_CHA, 60);
                 Assert.Equal(60, sim.LimiterA);
                 Assert.Equal(60, sim.LimiterB);
             }
