@@ -68,8 +68,10 @@ namespace MIBEVO.AmpControl
             {
                 // The handler is detached during the rebuild so that changes to the combo box made
                 // while the tree is rebuilt do not reassign groups and call back into
-                // RefreshNodes.
+                // RefreshNodes. The selection is cleared first, so that removing the selected node
+                // does not select and load another amplifier.
                 GroupCmb.SelectedIndexChanged -= GroupCmb_SelectedIndexChanged;
+                treeView1.SelectedNode = null;
                 treeView1.Nodes.Clear();
                 Program.GlobalInfo.Groups.ForEach(r =>
                 {

@@ -519,6 +519,7 @@ namespace MIBEVO.AmpControl {
         }
 
         private void button4_Click( object sender , EventArgs e ) {
+            if ( dB1.IsDisposed ) dB1 = new DebugBox();
             dB1.Show();
             DebugTimer.Enabled = true;
         }

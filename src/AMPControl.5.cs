@@ -170,6 +170,7 @@ namespace MIBEVO.AmpControl
                         SelectedAmp.Name = AmpNameTxt.Text;
 
                         HTTP_Commands.Add(CreateHTTPCommand(CurrentAmp.IP, "name=" + CurrentAmp.Name));
+                        Program.RefreshNodes = true;
                     }
 
                     // The description is written on every repaint without any command being sent;

@@ -360,7 +360,6 @@ namespace MIBEVO.AmpControl
             // 
             this.label33.Dock = System.Windows.Forms.DockStyle.Fill;
             this.label33.Text = "Description";
-            this.label33.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.label33.TextAlign = System.Drawing.ContentAlignment.TopLeft;
             this.label33.Name = "label33";
             this.label33.TabIndex = 14;
@@ -403,8 +402,8 @@ namespace MIBEVO.AmpControl
             // 
             // panel8
             // 
-            this.panel8.Controls.Add(this.tableLayoutPanel11);
             this.panel8.Controls.Add(this.tableLayoutPanel12);
+            this.panel8.Controls.Add(this.tableLayoutPanel11);
             this.panel8.Dock = System.Windows.Forms.DockStyle.Fill;
             this.panel8.Name = "panel8";
             this.panel8.TabIndex = 17;
@@ -417,7 +416,6 @@ namespace MIBEVO.AmpControl
             this.tableLayoutPanel11.Controls.Add(this.label12, 0, 2);
             this.tableLayoutPanel11.Controls.Add(this.GroupCmb, 1, 2);
             this.tableLayoutPanel11.SetColumnSpan(this.label1, 2);
-            this.tableLayoutPanel11.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tableLayoutPanel11.ColumnCount = 2;
             this.tableLayoutPanel11.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 90F));
             this.tableLayoutPanel11.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
@@ -733,7 +731,6 @@ namespace MIBEVO.AmpControl
             // 
             this.ChA_State_Label.Dock = System.Windows.Forms.DockStyle.Fill;
             this.ChA_State_Label.Text = "Fault";
-            this.ChA_State_Label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.ChA_State_Label.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.ChA_State_Label.Name = "ChA_State_Label";
             this.ChA_State_Label.TabIndex = 47;
@@ -812,7 +809,6 @@ namespace MIBEVO.AmpControl
             // 
             this.ChB_State_Label.Dock = System.Windows.Forms.DockStyle.Fill;
             this.ChB_State_Label.Text = "Fault";
-            this.ChB_State_Label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.ChB_State_Label.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.ChB_State_Label.Name = "ChB_State_Label";
             this.ChB_State_Label.TabIndex = 55;

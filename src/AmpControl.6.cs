@@ -339,20 +339,17 @@ namespace MIBEVO.AmpControl
             /// </summary>
             public void RefreshChannelLock()
             {
-                if (CurrentAmp.Active)
+                if (!ChannelsLockFlag)
                 {
-                    if (!ChannelsLockFlag)
-                    {
-                        ChA.Text = "CH A";
-                        ChB.Visible = true;
-                        ChA.Width = ButtonW;
-                    }
-                    else
-                    {
-                        ChB.Visible = false;
-                        ChA.Width = ButtonW * 2 + 2;
-                        ChA.Text = "Channels AB";
-                    }
+                    ChA.Text = "CH A";
+                    ChB.Visible = true;
+                    ChA.Width = ButtonW;
+                }
+                else
+                {
+                    ChB.Visible = false;
+                    ChA.Width = ButtonW * 2 + 2;
+                    ChA.Text = "Channels AB";
                 }
             }
 

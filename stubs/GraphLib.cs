@@ -64,7 +64,7 @@ namespace GraphLib
                 float minY = src.AutoScaleY ? src.Samples.Min(p => p.y) : 0;
                 float maxY = src.AutoScaleY ? src.Samples.Max(p => p.y) : box.Height;
                 if (maxX <= minX) maxX = minX + 1;
-                if (maxY <= minY) maxY = minY + 1;
+                if (maxY <= minY) { minY -= 1; maxY += 1; }
                 float sx = box.Width / (maxX - minX), sy = box.Height / (maxY - minY);
                 if (src.grid_distance_y > 0)
                 {

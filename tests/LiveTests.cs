@@ -151,6 +151,23 @@ namespace AmpControl.Tests
         }
 
         [Fact]
+        public void EachSelectedAmplifierShowsItsOwnChannelLock()
+        {
+            using (Ui ui = new Ui())
+            {
+                ui.AddAmp("127.0.0.33", "AMP01").GangingChannelsVol = true;
+                ui.AddAmp("127.0.0.34", "AMP02");
+                DbButton Lock = ui.Main.DbButtonList.Cast<DbButton>().First(b => b.Tp == (int)GangingType.VolumeGanging);
+                ui.Select("AMP01 MPD6_2K");
+                Assert.Equal("Channels AB", Lock.ChA.Text);
+                ui.Select("AMP02 MPD6_2K");
+                Assert.Equal("CH A", Lock.ChA.Text);
+                Assert.True(Lock.ChB.Visible);
+                Assert.True(ui.Slider(dB_SettingType.Volume_CHB).Visible);
+            }
+        }
+
+        [Fact]
         public void MuteButtonsReachTheirAmplifiers()
         {
             using (Ui ui = new Ui())
@@ -208,6 +225,26 @@ namespace AmpControl.Tests
         }
 
         [Fact]
+        public void RenamedAmplifierIsListedAndSelectedUnderItsNewName()
+        {
+            using (Ui ui = new Ui())
+            {
+                ui.AddAmp("127.0.0.35", "AMP01");
+                ui.AddAmp("127.0.0.36", "AMP02");
+                ui.Select("AMP01 MPD6_2K");
+                ui.Get<Control>("AmpNameTxt").Text = "NEWNM";
+                Application.DoEvents();
+                ui.Fire("timer1_Tick");
+                Assert.NotNull(ui.Node("NEWNM MPD6_2K"));
+                // The rebuild leaves the renamed amplifier the one shown.
+                Assert.Equal("127.0.0.35", CurrentAmp.IP);
+                ui.Tree.SelectedNode = ui.Node("AMP02 MPD6_2K");
+                ui.Tree.SelectedNode = ui.Node("NEWNM MPD6_2K");
+                Assert.Equal("NEWNM", ui.Get<Control>("AmpNameTxt").Text);
+            }
+        }
+
+        [Fact]
         public void ChartChoicePlotsTheSeriesOfTheLastPacket()
         {
             using (Ui ui = new Ui())
@@ -218,6 +255,23 @@ namespace AmpControl.Tests
                 GraphLib.DataSource Plotted = ui.Get<GraphLib.PlotterGraphPaneEx>("plotterGraphPaneEx2").Sources.Single();
                 Assert.Equal(508, Plotted.Length);
                 Assert.All(Plotted.Samples, p => Assert.Equal(45f, p.y));
+            }
+        }
+
+        [Fact]
+        public void SteadySeriesIsDrawnInsideThePane()
+        {
+            using (Ui ui = new Ui())
+            {
+                ui.Main.FillChart(Enumerable.Repeat((byte)120, 508).ToArray());
+                GraphLib.PlotterGraphPaneEx Pane = ui.Get<GraphLib.PlotterGraphPaneEx>("plotterGraphPaneEx1");
+                using (Bitmap Shot = new Bitmap(Pane.Width, Pane.Height))
+                {
+                    Pane.DrawToBitmap(Shot, new Rectangle(0, 0, Pane.Width, Pane.Height));
+                    // The anti-aliased line blends its grey (160) about half into the dark background,
+                    // which stays under 40 away from the frame.
+                    Assert.Contains(Enumerable.Range(2, Pane.Height - 4), y => Shot.GetPixel(Pane.Width / 2, y).R > 80);
+                }
             }
         }
     }

@@ -153,6 +153,21 @@ namespace AmpControl.Tests
         }
 
         [Fact]
+        public void DebugListsTheQueueAgainAfterItWasClosed()
+        {
+            using (Ui ui = new Ui())
+            {
+                ui.Main.HTTP_Commands.Add(ui.Main.CreateHTTPCommand("127.0.0.67", "muteall.html"));
+                ui.Fire("button4_Click");
+                ui.Main.dB1.Close();
+                ui.Fire("button4_Click");
+                ui.Fire("DebugTimer_Tick");
+                Assert.True(ui.Main.dB1.Visible);
+                Assert.Contains(ui.Main.dB1.listBox1.Items.Cast<string>(), i => i.StartsWith("muteall.html - "));
+            }
+        }
+
+        [Fact]
         public void SavedSetUpLoadsBackWithItsDescriptions()
         {
             string File = Path.Combine(Path.GetTempPath(), "amp-test-" + Guid.NewGuid().ToString("N") + ".mibevo");
