@@ -74,6 +74,8 @@ namespace AmpControl.Tests
                 Assert.Equal("Output Peak Voltage: 0 V", Text(ui, "CHB_Out_Label"));
                 Assert.Equal("45 C", Text(ui, "PSU_Temp_label"));
                 Assert.Equal("38 C", Text(ui, "Amp_temp_Label"));
+                Assert.Equal(45, ui.Main.PSU_Temp.Value);
+                Assert.Equal(38, ui.Main.AMP_Temp.Value);
                 Assert.Equal("230 V", Text(ui, "ACIN_Label"));
                 Assert.Equal(230, ui.Main.ACIN_Bar.Value);
                 Assert.Equal("50 %", Text(ui, "FanSpeed_Label"));
@@ -83,20 +85,6 @@ namespace AmpControl.Tests
                 Assert.Equal(Color.Red, ui.Get<Control>("ChannelA_btn").BackColor);
                 Assert.Equal(Color.Green, ui.Get<Control>("ChanneB_mute_btn").BackColor);
                 Assert.Equal(180, ui.Slider(dB_SettingType.Volume_CHA).Value);
-            }
-        }
-
-        [Fact]
-        public void EachTemperatureBarShowsItsOwnReading()
-        {
-            using (Ui ui = new Ui())
-            {
-                AmpSim.Amplifier sim = Selected(ui, "127.0.0.31");
-                sim.PsuTemp = 60;
-                sim.AmpTemp = 30;
-                ui.Fire("GetPacketTimer_Tick");
-                Assert.Equal(60, ui.Main.PSU_Temp.Value);
-                Assert.Equal(30, ui.Main.AMP_Temp.Value);
             }
         }
 
@@ -207,7 +195,8 @@ namespace AmpControl.Tests
             using (Ui ui = new Ui())
             {
                 ui.AddGroup("GRP01");
-                AmpSim.Amplifier other = ui.Sim("127.0.0.29", "AMP02");
+                AmpSim.Amplifier other = ui.Sim("127.0.0.29", "OLDNM");
+                other.Group = "OLDGR";
                 ui.AddAmp("127.0.0.29", "AMP02");
                 AmpSim.Amplifier sim = Selected(ui, "127.0.0.28");
                 ui.Get<ComboBox>("GroupCmb").SelectedItem = "GRP01";

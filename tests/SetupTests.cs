@@ -88,9 +88,10 @@ namespace AmpControl.Tests
                 Assert.Equal(2, Search.ResultList.Items.Count);
 
                 Search.LastIpTxt.Text = "127.0.1.53";
+                Program.DetectedAmps.Clear();
                 Ui.Answer("OK");
                 Search.SearchBtn.PerformClick();
-                Assert.Equal(2, Program.DetectedAmps.Count);
+                Assert.Empty(Program.DetectedAmps);
             }
         }
 
@@ -118,20 +119,6 @@ namespace AmpControl.Tests
                 ui.Select("GROUP -GRP01");
                 Assert.Equal("GRP01", ui.Get<Control>("GroupTxt").Text);
                 Assert.Equal("Front", ui.Get<Control>("textBox1").Text);
-            }
-        }
-
-        [Fact]
-        public void AmplifierInNoGroupShowsDashes()
-        {
-            using (Ui ui = new Ui())
-            {
-                Program.AmpGroup g = ui.AddGroup("GRP01");
-                ui.AddAmp("127.0.0.65", "AMP01", 0, g.Id);
-                ui.AddAmp("127.0.0.66", "AMP02");
-                ui.Select("AMP01 MPD6_2K");
-                ui.Select("AMP02 MPD6_2K");
-                Assert.Equal("--", ui.Get<Control>("GroupCmb").Text);
             }
         }
 

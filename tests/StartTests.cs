@@ -36,5 +36,15 @@ namespace AmpControl.Tests
                 }
             }
         }
+
+        [Fact]
+        public void ExitClosesTheMainWindow()
+        {
+            using (Ui ui = new Ui())
+            {
+                ui.Fire("exitToolStripMenuItem_Click");
+                Assert.False(ui.Main.Visible);
+            }
+        }
     }
 }
