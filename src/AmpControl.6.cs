@@ -315,8 +315,21 @@ namespace MIBEVO.AmpControl
                 // an amplifier is loaded.
                 if (CurrentAmp.Active)
                 {
-                    ChannelsLockFlag = !ChannelsLockFlag;
-                    RefreshChannelLock();
+                    if (ChannelsLockFlag)
+                    {
+                        ChannelsLockFlag = false;
+                        ChA.Text = "CH A";
+                        ChB.Visible = true;
+                        ChA.Width = ButtonW;
+                    }
+                    else
+                    {
+                        ChannelsLockFlag = true;
+                        ChB.Visible = false;
+                        // Covers both button widths plus the 2 px gap, e.g. 100 * 2 + 2 = 202.
+                        ChA.Width = ButtonW * 2 + 2;
+                        ChA.Text = "Channels AB";
+                    }
                 }
             }
 
@@ -335,7 +348,6 @@ namespace MIBEVO.AmpControl
                 else
                 {
                     ChB.Visible = false;
-                    // Covers both button widths plus the 2 px gap, e.g. 100 * 2 + 2 = 202.
                     ChA.Width = ButtonW * 2 + 2;
                     ChA.Text = "Channels AB";
                 }
