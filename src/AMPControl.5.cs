@@ -151,6 +151,12 @@ namespace MIBEVO.AmpControl
             }
         }
 
+        private void AmpDsc_TextChanged(object sender, EventArgs e)
+        {
+            // A typed description is kept from the state panel's next repaint.
+            ChA_StatePanel.Invalidate();
+        }
+
         /// <summary>
         /// Rename and description changes are applied from the Paint handler, so they take effect
         /// on the next repaint of the panel. A name command is queued only when the text differs

@@ -514,6 +514,7 @@ namespace MIBEVO.AmpControl
             this.AmpDsc.Dock = System.Windows.Forms.DockStyle.Fill;
             this.AmpDsc.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(64)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
             this.AmpDsc.ForeColor = System.Drawing.Color.White;
+            this.AmpDsc.TextChanged += new System.EventHandler(this.AmpDsc_TextChanged);
             this.AmpDsc.Name = "AmpDsc";
             this.AmpDsc.TabIndex = 27;
             // 

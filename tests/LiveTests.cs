@@ -234,6 +234,24 @@ namespace AmpControl.Tests
         }
 
         [Fact]
+        public void TypedDescriptionIsKeptForTheAmplifier()
+        {
+            using (Ui ui = new Ui())
+            {
+                Program.Amplifier a = ui.AddAmp("127.0.0.37", "AMP01");
+                ui.AddAmp("127.0.0.38", "AMP02");
+                ui.Select("AMP01 MPD6_2K");
+                Application.DoEvents();
+                ui.Get<Control>("AmpDsc").Text = "Left stack";
+                Application.DoEvents();
+                ui.Select("AMP02 MPD6_2K");
+                ui.Select("AMP01 MPD6_2K");
+                Assert.Equal("Left stack", ui.Get<Control>("AmpDsc").Text);
+                Assert.Equal("Left stack", a.NameDetails);
+            }
+        }
+
+        [Fact]
         public void ChartChoicePlotsTheSeriesOfTheLastPacket()
         {
             using (Ui ui = new Ui())
