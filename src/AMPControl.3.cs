@@ -417,9 +417,9 @@ namespace MIBEVO.AmpControl
         }
 
         /// <summary>
-        /// Resolves the clicked node to an amplifier by comparing the first five characters of the
-        /// node text with amplifier names. Node text shorter than five characters makes Substring
-        /// throw. Group nodes use text offset 7, after "GROUP -".
+        /// Resolves the clicked node to an amplifier by comparing the node text up to its first
+        /// space, where an amplifier node's name ends, with amplifier names. Group nodes hold the
+        /// group name after "GROUP -", from text offset 7.
         /// </summary>
         private void treeView1_AfterSelect(object sender, TreeViewEventArgs e)
         {            
@@ -429,13 +429,13 @@ namespace MIBEVO.AmpControl
             var SelectedNode = treeView1.SelectedNode;
             if (SelectedNode != null)
             {
-                string SrcString = SelectedNode.Text.Substring(0, 5);
+                string SrcString = SelectedNode.Text.Split(' ')[0];
                 int SearchFlag = 0;
                 if (SelectedNode.Level == 0)
                 {                    
                     if (SrcString == "GROUP")
                     {
-                        SrcString = SelectedNode.Text.Substring(7, 5);
+                        SrcString = SelectedNode.Text.Substring(7);
                         SelectedGroup = Program.GlobalInfo.Groups.Where(f => f.Group == SrcString).FirstOrDefault();                        
                         if (SelectedGroup != null)
                         {

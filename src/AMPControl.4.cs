@@ -451,16 +451,16 @@ namespace MIBEVO.AmpControl {
             if ( e.KeyCode == Keys.Delete ) {
                 TreeNode SelNode = this.treeView1.SelectedNode;
                 if ( SelNode != null ) {
-                    // The first five characters of the node text are used as the key. The text
-                    // must be at least 5 characters long, or Substring throws.
-                    String SrcString = SelNode.Text.Substring( 0 , 5 );
+                    // The node text up to its first space, an amplifier node's name, is used as
+                    // the key.
+                    String SrcString = SelNode.Text.Split( ' ' )[0];
                     //Level = 0
                     if ( SelNode.Level == 0 ) {
 
                         if ( SrcString == "GROUP" ) {
-                            // A group node's text holds the group name at offset 7 with length 5,
-                            // so the text must be at least 12 characters long.
-                            SrcString = SelNode.Text.Substring( 7 , 5 );
+                            // A group node's text holds the group name from offset 7, after
+                            // "GROUP -".
+                            SrcString = SelNode.Text.Substring( 7 );
 
                             var ExGrp = Program.GlobalInfo.Groups.Where( f => f.Group == SrcString ).FirstOrDefault();
                             if ( ExGrp != null ) {

@@ -16,8 +16,7 @@ namespace MIBEVO.AmpControl
 
         /// <summary>
         /// Names of amplifiers and groups are five characters from A to Z and 0 to 9, as
-        /// AmpNameTxt_KeyPress keeps them; the tree reads a group's name as the five characters
-        /// after "GROUP -".
+        /// AmpNameTxt_KeyPress keeps them; the tree shows a group's name after "GROUP -".
         /// </summary>
         public static bool IsValidName(string Name)
         {

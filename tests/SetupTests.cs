@@ -119,6 +119,14 @@ namespace AmpControl.Tests
                 ui.Select("GROUP -GRP01");
                 Assert.Equal("GRP01", ui.Get<Control>("GroupTxt").Text);
                 Assert.Equal("Front", ui.Get<Control>("textBox1").Text);
+
+                // A loaded set-up may hold names of another length.
+                ui.AddGroup("FR");
+                ui.AddAmp("127.0.0.66", "AMPLIFIER7");
+                ui.Select("AMPLIFIER7 MPD6_2K");
+                Assert.Equal("AMPLIFIER7", ui.Get<Control>("AmpNameTxt").Text);
+                ui.Select("GROUP -FR");
+                Assert.Equal("FR", ui.Get<Control>("GroupTxt").Text);
             }
         }
 
@@ -136,6 +144,12 @@ namespace AmpControl.Tests
                 Assert.Equal(Guid.Empty, a.GroupId);
                 Assert.Null(ui.Node("GROUP -GRP01"));
                 Assert.Contains(ui.Tree.Nodes.Cast<TreeNode>(), n => n.Text == "AMP01 MPD6_2K");
+
+                ui.AddAmp("127.0.0.65", "AMP");
+                ui.Select("AMP MPD6_2K");
+                Ui.Answer("Yes");
+                ui.Fire("treeView1_KeyDown", new KeyEventArgs(Keys.Delete));
+                Assert.Null(Program.GlobalInfo.Amplifiers.Find(f => f.Name == "AMP"));
             }
         }
 
