@@ -58,7 +58,7 @@ namespace MIBEVO.AmpControl {
                         } else
                         if ( ( AMPControl.CurrentAmp.TrueVolumeCHB != AmpModel.SetVolumeCHA ) && ( AMPControl.CurrentAmp.GangingChannelsVol ) ) {
                             this.HTTP_Commands.Add( CreateHTTPCommand( ConvertIP( AMPControl.CurrentAmp.IP ) , "actual1?panelnr=2&value=" + AmpModel.SetVolumeCHA.ToString() ) );
-                            CreateCMDsByGroupdB("actual1?panelnr=1&value=" + AmpModel.SetVolumeCHA.ToString(), AmpModel.GroupId, AmpModel.IP);
+                            CreateCMDsByGroupdB("actual1?panelnr=2&value=" + AmpModel.SetVolumeCHA.ToString(), AmpModel.GroupId, AmpModel.IP);
                         }
                     }
 
@@ -83,7 +83,7 @@ namespace MIBEVO.AmpControl {
                         } else
                         if ( ( AMPControl.CurrentAmp.TrueSensCHB != AmpModel.SetSensCHA ) && ( AMPControl.CurrentAmp.GangingChannelsSens ) ) {
                             this.HTTP_Commands.Add( CreateHTTPCommand( ConvertIP( AMPControl.CurrentAmp.IP ) , "actual2?panelnr=2&value=" + AmpModel.SetSensCHA.ToString() ) );
-                            CreateCMDsByGroupdB("actual2?panelnr=1&value=" + AmpModel.SetSensCHA.ToString(), AmpModel.GroupId, AmpModel.IP);
+                            CreateCMDsByGroupdB("actual2?panelnr=2&value=" + AmpModel.SetSensCHA.ToString(), AmpModel.GroupId, AmpModel.IP);
                         }
                     }
 
@@ -113,7 +113,7 @@ namespace MIBEVO.AmpControl {
                         } else
                         if ( ( AMPControl.CurrentAmp.TrueLimiterCHB != AmpModel.SetLimiterCHA ) && ( AMPControl.CurrentAmp.GangingChannelsLim ) ) {
                             this.HTTP_Commands.Add( CreateHTTPCommand( ConvertIP( AMPControl.CurrentAmp.IP ) , "actual3?panelnr=2&value=" + AmpModel.SetLimiterCHA.ToString() ) );
-                            CreateCMDsByGroupLimiter( "actual3?panelnr=1&value=" , AmpModel.IP , AmpModel.SetLimiterCHA , AmpModel.GroupId );
+                            CreateCMDsByGroupLimiter( "actual3?panelnr=2&value=" , AmpModel.IP , AmpModel.SetLimiterCHA , AmpModel.GroupId );
                         }
                     }
 
