@@ -37,11 +37,19 @@ namespace MIBEVO.AmpControl
         }
 
         /// <summary>
-        /// async void: errors cannot be awaited or caught by the caller, and the result is dropped.
+        /// async void: nothing can be awaited by the caller, and the result is dropped.
         /// </summary>
         public static async void OnlyCommand(string IP, string Cmd)
         {
-            string r = await HttpGetMIBEVO(Cmd, IP);
+            try
+            {
+                string r = await HttpGetMIBEVO(Cmd, IP);
+            }
+            catch
+            {
+                // A request that fails or times out is dropped, as the result is, rather than
+                // escaping to the UI thread and ending the program.
+            }
         }
 
         /// <summary>
