@@ -190,7 +190,8 @@ namespace MIBEVO.AmpControl
         /// <summary>
         /// All keys are swallowed except backspace, and accepted characters are appended by hand.
         /// This limits names to five characters from A to Z and 0 to 9, with lowercase turned into
-        /// uppercase. Appending always puts the character at the end, whatever the caret position.
+        /// uppercase. Appending always puts the character at the end, whatever the caret position,
+        /// and the caret after it, as setting Text puts it at the start.
         /// </summary>
         private void AmpNameTxt_KeyPress(object sender, KeyPressEventArgs e)
         {
@@ -199,6 +200,7 @@ namespace MIBEVO.AmpControl
             if (e.KeyChar >= 'A' && e.KeyChar <= 'Z' && AmpNameTxt.Text.Length < 5)
             {
                 AmpNameTxt.Text += e.KeyChar;
+                AmpNameTxt.SelectionStart = AmpNameTxt.Text.Length;
             }
             else if (e.KeyChar >= 'a' && e.KeyChar <= 'z' && AmpNameTxt.Text.Length < 5)
             {
@@ -206,10 +208,12 @@ namespace MIBEVO.AmpControl
                 var uppercase = character.ToUpperInvariant();
 
                 AmpNameTxt.Text += uppercase;
+                AmpNameTxt.SelectionStart = AmpNameTxt.Text.Length;
             }
             if (e.KeyChar >= '0' && e.KeyChar <= '9' && AmpNameTxt.Text.Length < 5) 
             {
                 AmpNameTxt.Text +=  e.KeyChar;
+                AmpNameTxt.SelectionStart = AmpNameTxt.Text.Length;
             }
             // Character 8 is backspace. It is the one key left for the text box to handle itself.
             if (e.KeyChar == 8) 

@@ -236,6 +236,13 @@ namespace AmpControl.Tests
                 Application.DoEvents();
                 ui.Fire("FocusTimer_Tick");
                 Assert.Equal("NEWNM", sim.Name);
+
+                // A typed character leaves the caret after it, where backspace takes it away.
+                TextBox Box = ui.Get<TextBox>("AmpNameTxt");
+                Box.Text = "NEWN";
+                ui.Fire("AmpNameTxt_KeyPress", new KeyPressEventArgs('x'));
+                Assert.Equal("NEWNX", Box.Text);
+                Assert.Equal(5, Box.SelectionStart);
             }
         }
 
