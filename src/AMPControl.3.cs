@@ -588,12 +588,14 @@ namespace MIBEVO.AmpControl
 
         /// <summary>
         /// Always plots exactly 508 samples from index 0, so ActChart must hold at least 508 bytes
-        /// or the loop throws IndexOutOfRangeException. The shared src is removed before it is
-        /// refilled and added again, so the pane never lists it twice.
+        /// or the loop throws IndexOutOfRangeException. src is removed before it is refilled and
+        /// added again, so the pane never lists it twice, and it leaves the channel B pane, which
+        /// shows it from the start.
         /// </summary>
         public void FillChart(byte[] ActChart)
         {
             plotterGraphPaneEx1.Sources.Remove(src);
+            plotterGraphPaneEx2.Sources.Remove(src);
             src.Length = 508;
             for (int i = 0; i < src.Length; ++i)
             {
@@ -610,24 +612,24 @@ namespace MIBEVO.AmpControl
         }
 
         /// <summary>
-        /// Same as FillChart but for the channel B pane. It reuses the same src object, so
-        /// whichever pane was filled last holds the current samples. Needs at least 508 bytes.
+        /// Same as FillChart but for the channel B pane, with its own srcB; the shared placeholder
+        /// is cleared from the pane too. Needs at least 508 bytes.
         /// </summary>
         public void FillChartChB(byte[] ActChart)
         {
-            plotterGraphPaneEx2.Sources.Remove(src);
-            src.Length = 508;
-            for (int i = 0; i < src.Length; ++i)
+            plotterGraphPaneEx2.Sources.Clear();
+            srcB.Length = 508;
+            for (int i = 0; i < srcB.Length; ++i)
             {
-                src.Samples[i].x = i;
-                src.Samples[i].y = ActChart[i];
+                srcB.Samples[i].x = i;
+                srcB.Samples[i].y = ActChart[i];
             }
-            src.AutoScaleX = true;
-            src.AutoScaleY = true;
-            src.grid_distance_y = 50;
-            src.grid_off_y = 50f;  // change the scale by just chaning this line.
-            src.GraphColor = Color.FromArgb(160, 160, 160);
-            plotterGraphPaneEx2.Sources.Add(src);
+            srcB.AutoScaleX = true;
+            srcB.AutoScaleY = true;
+            srcB.grid_distance_y = 50;
+            srcB.grid_off_y = 50f;  // change the scale by just chaning this line.
+            srcB.GraphColor = Color.FromArgb(160, 160, 160);
+            plotterGraphPaneEx2.Sources.Add(srcB);
             plotterGraphPaneEx2.Refresh();
         }
 

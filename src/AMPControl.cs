@@ -151,6 +151,7 @@ namespace MIBEVO.AmpControl
         TreeNode SelectedAmpNode = new TreeNode();
         TreeNode SelectedGroupNode = new TreeNode();
         private DataSource src = new DataSource();
+        private DataSource srcB = new DataSource();
         private List<DataSource> Lsrc = new List<DataSource>();
         public WorkF WorkFile = new WorkF();
         public List<Amplifier> AmplifierFile = new List<Amplifier>();
@@ -212,8 +213,9 @@ namespace MIBEVO.AmpControl
             src.grid_distance_y = 50;   //the distance between horizontal grid lines
             src.grid_off_y = 50;        //vertical offset of the grid
             src.GraphColor = Color.FromArgb(160, 160, 160);
-            // Both graphs plot the same DataSource instance, so a change to src shows in both
-            // panes.
+            // Both graphs start with the same placeholder instance; FillChart takes it out of
+            // the channel B pane and FillChartChB plots srcB, so neither pane shows the other's
+            // samples.
             plotterGraphPaneEx1.Sources.Add(src);
             plotterGraphPaneEx2.Sources.Add(src);
             // The controls are built after the graphs are set up, and before the text box colours

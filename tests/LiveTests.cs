@@ -291,10 +291,16 @@ namespace AmpControl.Tests
             {
                 Selected(ui, "127.0.0.30");
                 ui.Fire("GetPacketTimer_Tick");
+                GraphLib.PlotterGraphPaneEx PaneA = ui.Get<GraphLib.PlotterGraphPaneEx>("plotterGraphPaneEx1");
+                GraphLib.PlotterGraphPaneEx PaneB = ui.Get<GraphLib.PlotterGraphPaneEx>("plotterGraphPaneEx2");
+                ui.Get<ComboBox>("comboBox1").SelectedIndex = 0;
+                Assert.DoesNotContain(PaneA.Sources.Single(), PaneB.Sources);
                 ui.Get<ComboBox>("comboBox2").SelectedIndex = 2;
-                GraphLib.DataSource Plotted = ui.Get<GraphLib.PlotterGraphPaneEx>("plotterGraphPaneEx2").Sources.Single();
+                GraphLib.DataSource Plotted = PaneB.Sources.Single();
                 Assert.Equal(508, Plotted.Length);
                 Assert.All(Plotted.Samples, p => Assert.Equal(45f, p.y));
+                // Channel A's current (peak 684 / 4, capped at 255) stays in its own pane.
+                Assert.All(PaneA.Sources.Single().Samples, p => Assert.Equal(171f, p.y));
             }
         }
 
