@@ -288,7 +288,7 @@ namespace MIBEVO.AmpControl
                 // 100 px.
                 ButtonW = (W - 10) / 2;
 
-                ChA.Width = ButtonW;
+                ChA.Width = ChannelsLockFlag ? ButtonW * 2 + 2 : ButtonW;
                 ChB.Width = ButtonW;
 
                 ChA.Height = ButtonH;
@@ -364,7 +364,8 @@ namespace MIBEVO.AmpControl
             }
 
             /// <summary>
-            /// Repeats the constructor layout for a new width; the height stays as it is.
+            /// Repeats the constructor layout for a new width; the height stays as it is, and locked
+            /// channels keep the one wide button.
             /// </summary>
             public void Scale(int W)
             {
@@ -374,7 +375,7 @@ namespace MIBEVO.AmpControl
 
                 ButtonW = (W - 10) / 2;
 
-                ChA.Width = ButtonW;
+                ChA.Width = ChannelsLockFlag ? ButtonW * 2 + 2 : ButtonW;
                 ChB.Width = ButtonW;
 
                 ChA.Height = ButtonH;
@@ -685,6 +686,9 @@ namespace MIBEVO.AmpControl
 
                 Bar_ChA.Scale(BarCanvasH);
                 Bar_ChB.Scale(BarCanvasH);
+
+                // Locked channels keep channel B hidden and channel A across the panel.
+                HideOrShow(Channelsbutton.ChannelsLockFlag, Type);
             }
 
             /// <summary>
