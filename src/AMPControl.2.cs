@@ -1175,22 +1175,25 @@ namespace MIBEVO.AmpControl
             ADD.Show();
         }
 
+        // One font for every description node, so a tree rebuild makes no new font objects.
+        private static readonly Font DescFont = new Font("Serif", 8, FontStyle.Regular);
+
         public void FillAmpDesc(TreeNode Parent,string Model, string IP, string Desc, string vol, string sen, string lim)
         {
 
             TreeNode ModelBuffer = new TreeNode();
             ModelBuffer.Text = "Model: " + Model;
-            ModelBuffer.NodeFont = new Font("Serif", 8, FontStyle.Regular);
+            ModelBuffer.NodeFont = DescFont;
             Parent.Nodes.Add(ModelBuffer);
 
             TreeNode IPBuffer = new TreeNode();
             IPBuffer.Text = "IP Address: " + IP;
-            IPBuffer.NodeFont = new Font("Serif", 8, FontStyle.Regular);
+            IPBuffer.NodeFont = DescFont;
             Parent.Nodes.Add(IPBuffer);
 
             TreeNode DescBuffer = new TreeNode();
             DescBuffer.Text = "Description: " + Desc;
-            DescBuffer.NodeFont = new Font("Serif", 8, FontStyle.Regular);
+            DescBuffer.NodeFont = DescFont;
             Parent.Nodes.Add(DescBuffer);
 
         }

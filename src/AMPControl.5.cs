@@ -104,8 +104,8 @@ namespace MIBEVO.AmpControl
 
             try
             {
-                Ping ping = new Ping();
-                PingReply reply = await ping.SendPingAsync(Needed.IPAddress);
+                PingReply reply;
+                using (Ping ping = new Ping()) reply = await ping.SendPingAsync(Needed.IPAddress);
                 if (reply.Status == IPStatus.Success)
                 {
                     if (IsOnline != null)
