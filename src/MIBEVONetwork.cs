@@ -15,8 +15,7 @@ namespace MIBEVO.AmpControl
         /// </summary>
         private static readonly HttpClient _httpClient = new HttpClient();
         /// <summary>
-        /// Always returns 1, whatever the status code; callers cannot use the result to tell
-        /// success from failure.
+        /// Returns 1 on HTTP 200 and 0 on any other status.
         /// </summary>
         public static async Task<int> HTTP_Put(string postData, string IP)
         {            
@@ -33,7 +32,7 @@ namespace MIBEVO.AmpControl
                     string resultContent = await result.Content.ReadAsStringAsync();
                 }
             }
-            return 1;
+            return 0;
         }
 
         /// <summary>
