@@ -159,10 +159,9 @@ namespace MIBEVO.AmpControl
                     {
                         XmlSerializer deserializer = new XmlSerializer(typeof(WorkF));
                         TextReader reader = new StreamReader(NetConfigurationFile.FileName);
-                        _WF = (WorkF)deserializer.Deserialize(reader);
-                        // This is skipped when Deserialize throws, so the reader stays open until
-                        // it is finalized. Any failure is reported only through the generic
-                        // message box.
+                        // The reader is closed even when Deserialize throws. Any failure is
+                        // reported only through the generic message box.
+                        using (reader) _WF = (WorkF)deserializer.Deserialize(reader);
                         reader.Close();
                         Program.GlobalInfo.Amplifiers.Clear();
                         _WF.AmplifierFile.ForEach(e =>
