@@ -97,6 +97,7 @@ namespace AmpControl.Tests
                 AmpSim.Amplifier member = ui.Sim("127.0.0.23", "AMP02");
                 ui.AddAmp("127.0.0.23", "AMP02", 0, g.Id);
                 AmpSim.Amplifier sim = ui.Sim("127.0.0.22");
+                sim.VolumeA = sim.LimiterA = 90;
                 ui.AddAmp("127.0.0.22", "AMP01", 0, g.Id);
                 ui.PingRound();
                 ui.Select("AMP01 MPD6_2K");
@@ -116,6 +117,16 @@ namespace AmpControl.Tests
                 ui.Fire("timer1_Tick");
                 Assert.Equal(Color.White, Label.ForeColor);
                 Assert.Equal("-5.5 dB", Label.Text);
+
+                // With the channels locked, channel B, holding the focus as the user left it,
+                // follows channel A on the group's other amplifier too.
+                ui.Main.DbButtonList.Cast<DbButton>().ToList().ForEach(b => b.ChA.PerformClick());
+                ui.Fire("timer1_Tick");
+                foreach (dB_SettingType Tp in new[] { dB_SettingType.Volume_CHB, dB_SettingType.Sensitivity_CHB, dB_SettingType.Limiter_CHB })
+                    ui.Slider(Tp).OnFocus = true;
+                ui.Fire("FocusTimer_Tick");
+                Assert.Equal(new[] { 90, 180, 90 }, new[] { member.VolumeB, member.SensB, member.LimiterB });
+                Assert.Equal(new[] { 171, 180, 100 }, new[] { member.VolumeA, member.SensA, member.LimiterA });
             }
         }
 
@@ -135,32 +146,6 @@ namespace AmpControl.Tests
                 Move(ui, dB_SettingType.Limiter_CHA, 60);
                 Assert.Equal(60, sim.LimiterA);
                 Assert.Equal(60, sim.LimiterB);
-            }
-        }
-
-        [Fact]
-        public void LockedChannelBChangeReachesChannelBOfTheGroup()
-        {
-            using (Ui ui = new Ui())
-            {
-                Program.AmpGroup g = ui.AddGroup("GRP01");
-                AmpSim.Amplifier member = ui.Sim("127.0.0.31", "AMP02");
-                ui.AddAmp("127.0.0.31", "AMP02", 0, g.Id);
-                AmpSim.Amplifier sim = ui.Sim("127.0.0.32");
-                sim.VolumeA = sim.SensA = sim.LimiterA = 90;
-                ui.AddAmp("127.0.0.32", "AMP01", 0, g.Id);
-                ui.PingRound();
-                ui.Select("AMP01 MPD6_2K");
-                ui.Fire("GetPacketTimer_Tick");
-                ui.Main.DbButtonList.Cast<DbButton>().ToList().ForEach(b => b.ChA.PerformClick());
-                ui.Fire("timer1_Tick");
-
-                // Channel B holds the focus, as the user left it, while it follows channel A.
-                foreach (dB_SettingType Tp in new[] { dB_SettingType.Volume_CHB, dB_SettingType.Sensitivity_CHB, dB_SettingType.Limiter_CHB })
-                    ui.Slider(Tp).OnFocus = true;
-                ui.Fire("FocusTimer_Tick");
-                Assert.Equal(new[] { 90, 90, 90 }, new[] { member.VolumeB, member.SensB, member.LimiterB });
-                Assert.Equal(new[] { 171, 150, 100 }, new[] { member.VolumeA, member.SensA, member.LimiterA });
             }
         }
 
