@@ -288,7 +288,7 @@ namespace MIBEVO.AmpControl
                 // 100 px.
                 ButtonW = (W - 10) / 2;
 
-                ChA.Width = ChannelsLockFlag ? ButtonW * 2 + 2 : ButtonW;
+                ChA.Width = ButtonW;
                 ChB.Width = ButtonW;
 
                 ChA.Height = ButtonH;
@@ -375,7 +375,7 @@ namespace MIBEVO.AmpControl
 
                 ButtonW = (W - 10) / 2;
 
-                ChA.Width = ChannelsLockFlag ? ButtonW * 2 + 2 : ButtonW;
+                ChA.Width = ButtonW;
                 ChB.Width = ButtonW;
 
                 ChA.Height = ButtonH;
@@ -383,6 +383,8 @@ namespace MIBEVO.AmpControl
 
                 ChA.Location = new Point(3, 0);
                 ChB.Location = new Point(5 + ChA.Width, 0);
+
+                RefreshChannelLock();
             }
 
             /// <summary>
