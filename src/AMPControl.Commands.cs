@@ -189,20 +189,20 @@ namespace MIBEVO.AmpControl {
 
                 //Get Amp Type
                 switch (actAmp.Type) {
-                    case 0:
+                    case (int)AmplifierType.MPD6_2K:
                     default:
                         AmpMaxLimDb = 100;
                         break;
-                    case 1:
+                    case (int)AmplifierType.MPD6_4K:
                         AmpMaxLimDb = 155;
                         break;
-                    case 2:
+                    case (int)AmplifierType.MPD6_6K:
                         AmpMaxLimDb = 122;
                         break;
-                    case 3:
+                    case (int)AmplifierType.MPD6_8K:
                         AmpMaxLimDb = 170;
                         break;
-                    case 4:
+                    case (int)AmplifierType.MPD3_5K:
                         AmpMaxLimDb = 200;
                         break;
                 }

@@ -215,8 +215,8 @@ namespace MIBEVO.AmpControl
                 AmpNameTxt.Text +=  e.KeyChar;
                 AmpNameTxt.SelectionStart = AmpNameTxt.Text.Length;
             }
-            // Character 8 is backspace. It is the one key left for the text box to handle itself.
-            if (e.KeyChar == 8) 
+            // Backspace is the one key left for the text box to handle itself.
+            if (e.KeyChar == (char)Keys.Back) 
             {
                 
                 e.Handled = false;

@@ -319,19 +319,19 @@ namespace MIBEVO.AmpControl
                 int LimiterMax = 100;
                 switch (CurrentAmp.Type)
                 {
-                    case 0:
+                    case (int)AmplifierType.MPD6_2K:
                         LimiterMax = 100;
                         break;
-                    case 1:
+                    case (int)AmplifierType.MPD6_4K:
                         LimiterMax = 155;
                         break;
-                    case 2:
+                    case (int)AmplifierType.MPD6_6K:
                         LimiterMax = 122;
                         break;
-                    case 3:
+                    case (int)AmplifierType.MPD6_8K:
                         LimiterMax = 170;
                         break;
-                    case 4:
+                    case (int)AmplifierType.MPD3_5K:
                         LimiterMax = 200;
                         break;
                 }
@@ -340,23 +340,23 @@ namespace MIBEVO.AmpControl
                     dBTrackBar _db = (dBTrackBar)r;
                     switch(_db.Tp)
                     {
-                        case 0:
+                        case (int)dB_SettingType.Volume_CHA:
                             _db.Value = CurrentAmp.SetVolumeCHA;
                             break;
-                        case 1:
+                        case (int)dB_SettingType.Volume_CHB:
                             _db.Value = CurrentAmp.SetVolumeCHB;
                             break;
-                        case 2:
+                        case (int)dB_SettingType.Sensitivity_CHA:
                             _db.Value = CurrentAmp.SetSensCHA;
                             break;
-                        case 3:
+                        case (int)dB_SettingType.Sensitivity_CHB:
                             _db.Value = CurrentAmp.SetSensCHB;
                             break;
-                        case 4:
+                        case (int)dB_SettingType.Limiter_CHA:
                             _db.Maximum = LimiterMax;
                             _db.Value = CurrentAmp.SetLimiterCHA;
                             break;
-                        case 5:
+                        case (int)dB_SettingType.Limiter_CHB:
                             _db.Maximum = LimiterMax;
                             _db.Value = CurrentAmp.SetLimiterCHB;
                             break;
@@ -366,42 +366,42 @@ namespace MIBEVO.AmpControl
                 DbSettingList.ForEach(r =>
                 {
                     DbSettingPanel _dp = (DbSettingPanel)r;
-                    if(_dp.Type == 0)
+                    if(_dp.Type == (int)GangingType.VolumeGanging)
                     {
                         DbButtonList.ForEach(t =>
                         {
                             DbButton _dbt = (DbButton)t;
-                            if (_dbt.Tp == 0)
+                            if (_dbt.Tp == (int)GangingType.VolumeGanging)
                             {
                                 _dbt.ChannelsLockFlag = CurrentAmp.GangingChannelsVol;
                                 _dbt.RefreshChannelLock();
-                                _dp.HideOrShow(CurrentAmp.GangingChannelsVol, 0);
+                                _dp.HideOrShow(CurrentAmp.GangingChannelsVol, (int)GangingType.VolumeGanging);
                             }
                         });
                     }
-                    if (_dp.Type == 1)
+                    if (_dp.Type == (int)GangingType.SensGanging)
                     {
                         DbButtonList.ForEach(t =>
                         {
                             DbButton _dbt = (DbButton)t;
-                            if (_dbt.Tp == 1)
+                            if (_dbt.Tp == (int)GangingType.SensGanging)
                             {
                                 _dbt.ChannelsLockFlag = CurrentAmp.GangingChannelsSens;
                                 _dbt.RefreshChannelLock();
-                                _dp.HideOrShow(CurrentAmp.GangingChannelsSens, 1);
+                                _dp.HideOrShow(CurrentAmp.GangingChannelsSens, (int)GangingType.SensGanging);
                             }
                         });
                     }
-                    if (_dp.Type == 2)
+                    if (_dp.Type == (int)GangingType.LimiterGanging)
                     {
                         DbButtonList.ForEach(t =>
                         {
                             DbButton _dbt = (DbButton)t;
-                            if (_dbt.Tp == 2)
+                            if (_dbt.Tp == (int)GangingType.LimiterGanging)
                             {
                                 _dbt.ChannelsLockFlag = CurrentAmp.GangingChannelsLim;
                                 _dbt.RefreshChannelLock();
-                                _dp.HideOrShow(CurrentAmp.GangingChannelsLim, 2);
+                                _dp.HideOrShow(CurrentAmp.GangingChannelsLim, (int)GangingType.LimiterGanging);
                             }
                         });
                     }
@@ -647,27 +647,27 @@ namespace MIBEVO.AmpControl
                 dBTrackBar _db = (dBTrackBar)r;
                 switch (_db.Tp)
                 {
-                    case 0:
+                    case (int)dB_SettingType.Volume_CHA:
                         VolumeSetActionCHA = _db.OnFocus;
                         if (_db.RefreshHold) ActionFinished = true;
                         break;
-                    case 1:
+                    case (int)dB_SettingType.Volume_CHB:
                         VolumeSetActionCHB = _db.OnFocus;
                         if (_db.RefreshHold) ActionFinished = true;
                         break;
-                    case 2:
+                    case (int)dB_SettingType.Sensitivity_CHA:
                         SensitivityActionCHA = _db.OnFocus;
                         if (_db.RefreshHold) ActionFinished = true;
                         break;
-                    case 3:
+                    case (int)dB_SettingType.Sensitivity_CHB:
                         SensitivityActionCHB = _db.OnFocus;
                         if (_db.RefreshHold) ActionFinished = true;
                         break;
-                    case 4:
+                    case (int)dB_SettingType.Limiter_CHA:
                         LimiterActionCHA = _db.OnFocus;
                         if (_db.RefreshHold) ActionFinished = true;
                         break;
-                    case 5:
+                    case (int)dB_SettingType.Limiter_CHB:
                         LimiterActionCHB = _db.OnFocus;
                         if (_db.RefreshHold) ActionFinished = true;
                         break;

@@ -540,13 +540,13 @@ namespace MIBEVO.AmpControl
                 Channelsbutton.Location = new Point(0, Elementh);
                 Channelsbutton.Tp = Tp;
 
-                if (Tp == 0)
+                if (Tp == (int)GangingType.VolumeGanging)
                     Channelsbutton.ChannelsLockFlag = CurrentAmp.GangingChannelsVol;
 
-                if (Tp == 1)
+                if (Tp == (int)GangingType.SensGanging)
                     Channelsbutton.ChannelsLockFlag = CurrentAmp.GangingChannelsSens;
 
-                if (Tp == 2)
+                if (Tp == (int)GangingType.LimiterGanging)
                     Channelsbutton.ChannelsLockFlag = CurrentAmp.GangingChannelsLim;
 
                 TrackChA = new dBTrackBar(min, max, value);
@@ -559,14 +559,14 @@ namespace MIBEVO.AmpControl
 
                 // Child Tp codes are 2 * Type for channel A and 2 * Type + 1 for channel B, e.g.
                 // limiter gives 4 and 5, so one code names both function and channel.
-                if (Type == 0 )
-                    TrackChA.Tp = 0; // 0 volume 1 sesn 2 limiter
+                if (Type == (int)GangingType.VolumeGanging )
+                    TrackChA.Tp = (int)dB_SettingType.Volume_CHA;
 
-                if (Type == 1 )
-                    TrackChA.Tp = 2; // 0 volume 1 sesn 2 limiter
+                if (Type == (int)GangingType.SensGanging )
+                    TrackChA.Tp = (int)dB_SettingType.Sensitivity_CHA;
 
-                if (Type == 2 )
-                    TrackChA.Tp = 4; // 0 volume 1 sesn 2 limiter
+                if (Type == (int)GangingType.LimiterGanging )
+                    TrackChA.Tp = (int)dB_SettingType.Limiter_CHA;
 
                 TrackChB = new dBTrackBar(min, max, value);
                 TrackChB.Mode = Mode;
@@ -576,14 +576,14 @@ namespace MIBEVO.AmpControl
                 Controls.Add(TrackChB);
                 TrackChB.Location = new Point(BarColumntW + FormW, 2 * Elementh);
 
-                if (Type == 0)
-                    TrackChB.Tp = 1; // 0 volume 1 sesn 2 limiter
+                if (Type == (int)GangingType.VolumeGanging)
+                    TrackChB.Tp = (int)dB_SettingType.Volume_CHB;
 
-                if (Type == 1)
-                    TrackChB.Tp = 3; // 0 volume 1 sesn 2 limiter
+                if (Type == (int)GangingType.SensGanging)
+                    TrackChB.Tp = (int)dB_SettingType.Sensitivity_CHB;
 
-                if (Type == 2)
-                    TrackChB.Tp = 5; // 0 volume 1 sesn 2 limiter
+                if (Type == (int)GangingType.LimiterGanging)
+                    TrackChB.Tp = (int)dB_SettingType.Limiter_CHB;
 
                 Bar_ChA = new dB_Bar(Color.Yellow, FormW, BarCanvasH);
                 Controls.Add(Bar_ChA);
@@ -592,14 +592,14 @@ namespace MIBEVO.AmpControl
                 Bar_ChA.Maximum = max;
                 Bar_ChA.Value = value;
 
-                if (Type == 0)
-                    Bar_ChA.Tp = 0; // 0 volume 1 sesn 2 limiter
+                if (Type == (int)GangingType.VolumeGanging)
+                    Bar_ChA.Tp = (int)dB_SettingType.Volume_CHA;
 
-                if (Type == 1)
-                    Bar_ChA.Tp = 2; // 0 volume 1 sesn 2 limiter
+                if (Type == (int)GangingType.SensGanging)
+                    Bar_ChA.Tp = (int)dB_SettingType.Sensitivity_CHA;
 
-                if (Type == 2)
-                    Bar_ChA.Tp = 4; // 0 volume 1 sesn 2 limiter
+                if (Type == (int)GangingType.LimiterGanging)
+                    Bar_ChA.Tp = (int)dB_SettingType.Limiter_CHA;
 
                 Bar_ChB = new dB_Bar(Color.Yellow, FormW, BarCanvasH);
                 Controls.Add(Bar_ChB);
@@ -608,14 +608,14 @@ namespace MIBEVO.AmpControl
                 Bar_ChB.Maximum = max;
                 Bar_ChB.Value = value;
 
-                if (Type == 0)
-                    Bar_ChB.Tp = 1; // 0 volume 1 sesn 2 limiter
+                if (Type == (int)GangingType.VolumeGanging)
+                    Bar_ChB.Tp = (int)dB_SettingType.Volume_CHB;
 
-                if (Type == 1)
-                    Bar_ChB.Tp = 3; // 0 volume 1 sesn 2 limiter
+                if (Type == (int)GangingType.SensGanging)
+                    Bar_ChB.Tp = (int)dB_SettingType.Sensitivity_CHB;
 
-                if (Type == 2)
-                    Bar_ChB.Tp = 5; // 0 volume 1 sesn 2 limiter
+                if (Type == (int)GangingType.LimiterGanging)
+                    Bar_ChB.Tp = (int)dB_SettingType.Limiter_CHB;
 
                 dBValueCha = new CustomLabel();
                 Controls.Add(dBValueCha);
@@ -625,14 +625,14 @@ namespace MIBEVO.AmpControl
                 dBValueCha.ForeColor = Color.White;
                 dBValueCha.BackColor = Color.Transparent;
 
-                if (Type == 0)
-                    dBValueCha.Tp = 0; // 0 volume 1 sesn 2 limiter
+                if (Type == (int)GangingType.VolumeGanging)
+                    dBValueCha.Tp = (int)dB_SettingType.Volume_CHA;
 
-                if (Type == 1)
-                    dBValueCha.Tp = 2; // 0 volume 1 sesn 2 limiter
+                if (Type == (int)GangingType.SensGanging)
+                    dBValueCha.Tp = (int)dB_SettingType.Sensitivity_CHA;
 
-                if (Type == 2)
-                    dBValueCha.Tp = 4; // 0 volume 1 sesn 2 limiter
+                if (Type == (int)GangingType.LimiterGanging)
+                    dBValueCha.Tp = (int)dB_SettingType.Limiter_CHA;
 
                 dBValueCha.Font = new Font("Serif", 10, FontStyle.Bold);
 
@@ -643,14 +643,14 @@ namespace MIBEVO.AmpControl
                 dBValueChb.ForeColor = Color.White;
                 dBValueChb.BackColor = Color.Transparent;
                 
-                if (Type == 0)
-                    dBValueChb.Tp = 1; // 0 volume 1 sesn 2 limiter
+                if (Type == (int)GangingType.VolumeGanging)
+                    dBValueChb.Tp = (int)dB_SettingType.Volume_CHB;
 
-                if (Type == 1)
-                    dBValueChb.Tp = 3; // 0 volume 1 sesn 2 limiter
+                if (Type == (int)GangingType.SensGanging)
+                    dBValueChb.Tp = (int)dB_SettingType.Sensitivity_CHB;
 
-                if (Type == 2)
-                    dBValueChb.Tp = 5; // 0 volume 1 sesn 2 limiter
+                if (Type == (int)GangingType.LimiterGanging)
+                    dBValueChb.Tp = (int)dB_SettingType.Limiter_CHB;
 
                 dBValueChb.Font = new Font("Serif", 10, FontStyle.Bold);                
             }
@@ -752,13 +752,13 @@ namespace MIBEVO.AmpControl
                 {
                     bool GangChannels = false;
 
-                    if (Type == 0)
+                    if (Type == (int)GangingType.VolumeGanging)
                         GangChannels = CurrentAmp.GangingChannelsVol;
 
-                    if (Type == 1)
+                    if (Type == (int)GangingType.SensGanging)
                         GangChannels = CurrentAmp.GangingChannelsSens;
 
-                    if (Type == 2)
+                    if (Type == (int)GangingType.LimiterGanging)
                         GangChannels = CurrentAmp.GangingChannelsLim;
 
                     if (GangChannels)

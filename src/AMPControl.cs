@@ -232,18 +232,18 @@ namespace MIBEVO.AmpControl
         {
             // The last argument numbers the panels 0, 1 and 2 for volume, input sensitivity and
             // limiter.
-            DbSettingPanel s1 = new DbSettingPanel("Volume", 0, 0, 192, 50,0);
+            DbSettingPanel s1 = new DbSettingPanel("Volume", 0, 0, 192, 50,(int)GangingType.VolumeGanging);
             tableLayoutPanel5.Controls.Add(s1, 0, 0);
             s1.Dock = DockStyle.Fill;
             // Scale is called after Dock = Fill has been set.
             s1.Scale();
-            DbSettingPanel s2 = new DbSettingPanel("Input Sensitivity", 0, 0, 192, 50,1);
+            DbSettingPanel s2 = new DbSettingPanel("Input Sensitivity", 0, 0, 192, 50,(int)GangingType.SensGanging);
             tableLayoutPanel5.Controls.Add(s2, 1, 0);
             s2.Dock = DockStyle.Fill;
             s2.Scale();
             // The limiter panel takes different numeric arguments from the other two panels: 1, 0,
             // 200, 150 instead of 0, 0, 192, 50.
-            DbSettingPanel s3 = new DbSettingPanel("Limiter", 1,0,200,150,2);
+            DbSettingPanel s3 = new DbSettingPanel("Limiter", 1,0,200,150,(int)GangingType.LimiterGanging);
             tableLayoutPanel5.Controls.Add(s3, 2, 0);
             s3.Dock = DockStyle.Fill;
             s3.Scale();
