@@ -275,9 +275,6 @@ namespace MIBEVO.AmpControl {
                         httpClient.Timeout = TimeSpan.FromMilliseconds( 800 );
                         var r1 = httpClient.GetAsync( Param );
                         r1.Result.EnsureSuccessStatusCode();
-                        r1.Result.Content.ReadAsByteArrayAsync();
-                        String RecString = r1.Result.Content.ReadAsStringAsync().Result;
-                        Byte[] BaArr = r1.Result.Content.ReadAsByteArrayAsync().Result;
                     } catch {
                         Console.WriteLine( "Http Command Response Error!" );
                     }

@@ -204,10 +204,7 @@ namespace MIBEVO.AmpControl
             }
             else if (e.KeyChar >= 'a' && e.KeyChar <= 'z' && AmpNameTxt.Text.Length < 5)
             {
-                var character = e.KeyChar.ToString();
-                var uppercase = character.ToUpperInvariant();
-
-                AmpNameTxt.Text += uppercase;
+                AmpNameTxt.Text += e.KeyChar.ToString().ToUpperInvariant();
                 AmpNameTxt.SelectionStart = AmpNameTxt.Text.Length;
             }
             if (e.KeyChar >= '0' && e.KeyChar <= '9' && AmpNameTxt.Text.Length < 5) 

@@ -89,9 +89,6 @@ namespace MIBEVO.AmpControl
                     // data is decoded.
                     response.EnsureSuccessStatusCode();
 
-                    var x1 = response.Content.ReadAsByteArrayAsync();
-                    var x0 = response.Content.ReadAsStringAsync().Result;
-
                     var RecievePackage = response.Content.ReadAsByteArrayAsync().Result;
                     
                     // Only a body of exactly 3157 bytes is decoded. Any other length leaves every
@@ -386,10 +383,8 @@ namespace MIBEVO.AmpControl
                         ActualParams.OutputCurrent_CHA = CountCurrenct(RecPack.CurrA_LO, RecPack.CurrA_HI);
                         ActualParams.OutputCurrent_CHB = CountCurrenct(RecPack.CurrB_LO, RecPack.CurrB_HI);
 
-                        // Current is truncated to int for the meter, while the label shows the
-                        // full value.
-                        ChA_PeakI.Value = (int)ActualParams.OutputCurrent_CHA;
-                        ChB_PeakI.Value = (int)ActualParams.OutputCurrent_CHB;
+                        ChA_PeakI.Value = ActualParams.OutputCurrent_CHA;
+                        ChB_PeakI.Value = ActualParams.OutputCurrent_CHB;
 
 
                         Out_CurrA_Label.Text = "Output Current: " + ActualParams.OutputCurrent_CHA.ToString() + " A";
@@ -401,17 +396,17 @@ namespace MIBEVO.AmpControl
 
 
                         byte[] bufferPacket = new byte[3];
-                        bufferPacket[0] = (byte)RecPack.Therm0;
-                        bufferPacket[1] = (byte)RecPack.Therm1;
-                        bufferPacket[2] = (byte)RecPack.Therm2;
+                        bufferPacket[0] = RecPack.Therm0;
+                        bufferPacket[1] = RecPack.Therm1;
+                        bufferPacket[2] = RecPack.Therm2;
                         string Thermal2 = Encoding.ASCII.GetString(bufferPacket);
 
 
 
                         bufferPacket = new byte[3];
-                        bufferPacket[0] = (byte)RecPack.PSUTemp0;
-                        bufferPacket[1] = (byte)RecPack.PSUTemp1;
-                        bufferPacket[2] = (byte)RecPack.PSUTemp2;
+                        bufferPacket[0] = RecPack.PSUTemp0;
+                        bufferPacket[1] = RecPack.PSUTemp1;
+                        bufferPacket[2] = RecPack.PSUTemp2;
                         string PsuTemp = Encoding.ASCII.GetString(bufferPacket);
 
 
@@ -608,7 +603,7 @@ namespace MIBEVO.AmpControl
 
             // High * 256 + Low is evaluated in int, so the full 0..65535 range times 10 does not
             // overflow.
-            double aw = (double)((High * 256 + Low) * 10)/ param;
+            double aw = (High * 256 + Low) * 10 / param;
             ret = Convert.ToInt32(aw);
             return ret;
         }
@@ -644,7 +639,7 @@ namespace MIBEVO.AmpControl
             }
 
 
-            double aw = (double)(High * 256 + Low);
+            double aw = High * 256 + Low;
             aw = aw / param / 2.0;
             ret = Convert.ToInt32(aw);
             return ret;
@@ -658,21 +653,14 @@ namespace MIBEVO.AmpControl
         /// </summary>
         public static string GetStringFromPacket(int StartAddress, byte[] RecievePack)
         {
-            string ret = "";
-
             byte[] bufferPacket = new byte[5];
-            bufferPacket[0] = (byte)RecievePack[StartAddress + 0];
-            bufferPacket[1] = (byte)RecievePack[StartAddress + 1];
-            bufferPacket[2] = (byte)RecievePack[StartAddress + 2];
-            bufferPacket[3] = (byte)RecievePack[StartAddress + 3];
-            bufferPacket[4] = (byte)RecievePack[StartAddress + 4];
+            bufferPacket[0] = RecievePack[StartAddress + 0];
+            bufferPacket[1] = RecievePack[StartAddress + 1];
+            bufferPacket[2] = RecievePack[StartAddress + 2];
+            bufferPacket[3] = RecievePack[StartAddress + 3];
+            bufferPacket[4] = RecievePack[StartAddress + 4];
 
-            string bf2 = Encoding.ASCII.GetString(bufferPacket);
-
-
-            ret = bf2;
-
-            return ret;
+            return Encoding.ASCII.GetString(bufferPacket);
         }
 
 

@@ -236,7 +236,7 @@ namespace MIBEVO.AmpControl
             const int TVS_EX_DOUBLEBUFFER = 0x0004;
 
             [DllImport("user32.dll", EntryPoint = "SendMessage")]
-            static extern nint SendMessage(nint hWnd, int msg, nint wp, nint lp);
+            static extern IntPtr SendMessage(IntPtr hWnd, int msg, IntPtr wp, IntPtr lp);
 
             protected override void OnHandleCreated(EventArgs e)
             {

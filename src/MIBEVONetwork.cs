@@ -27,10 +27,6 @@ namespace MIBEVO.AmpControl
                 {
                     return 1;
                 }
-                else
-                {
-                    string resultContent = await result.Content.ReadAsStringAsync();
-                }
             }
             return 0;
         }
@@ -42,7 +38,7 @@ namespace MIBEVO.AmpControl
         {
             try
             {
-                string r = await HttpGetMIBEVO(Cmd, IP);
+                await HttpGetMIBEVO(Cmd, IP);
             }
             catch
             {
@@ -57,12 +53,9 @@ namespace MIBEVO.AmpControl
         /// </summary>
         public static async Task<string> HttpGetMIBEVO(string Cmd, string IP)
         {
-            string urll = "http://" + IP; // Address of your WebService
-            string testURI = new Uri(urll).ToString();
-
             using (var client = new HttpClient()) // Consuming  Rest API
             {
-                client.BaseAddress = new Uri(testURI);
+                client.BaseAddress = new Uri("http://" + IP); // Address of your WebService
                 client.Timeout = TimeSpan.FromMilliseconds(500);
                 // .Result blocks the calling thread until the request finishes or times out.
                 var res = client.GetAsync(Cmd).Result;
