@@ -45,10 +45,10 @@ namespace MIBEVO.AmpControl
 
             OnlineTasks = new List<Task>();
 
-            foreach (AmplifierOnline something in AmplifierOnlinesShadow)
+            foreach (AmplifierOnline Unit in AmplifierOnlinesShadow)
             {
                 // The loop variable is captured per iteration, so each task pings its own entry.
-                OnlineTasks.Add(Task.Run(() => PingAsyncAmp(something)));
+                OnlineTasks.Add(Task.Run(() => PingAsyncAmp(Unit)));
             }
  
         }

@@ -391,9 +391,9 @@ namespace MIBEVO.AmpControl
             /// Clips the button to a rounded rectangle. rad is used as the corner diameter, not the
             /// radius.
             /// </summary>
-            public void RoundButton(Button panel, int rad)
+            public void RoundButton(Button button, int rad)
             {
-                Rectangle Area = new Rectangle(0, 0, panel.Width, panel.Height);
+                Rectangle Area = new Rectangle(0, 0, button.Width, button.Height);
                 GraphicsPath Path = new GraphicsPath();
                 int Diameter = rad;
 
@@ -402,7 +402,7 @@ namespace MIBEVO.AmpControl
                 Path.AddArc(Area.X + Area.Width - Diameter, Area.Y + Area.Height - Diameter, Diameter, Diameter, 0, 90);
                 Path.AddArc(Area.X, Area.Y + Area.Height - Diameter, Diameter, Diameter, 90, 90);
 
-                panel.Region = new Region(Path);
+                button.Region = new Region(Path);
             }
         }
 
@@ -430,12 +430,12 @@ namespace MIBEVO.AmpControl
         /// </summary>
         public class dB_Bar : ProgressBarEx.ProgressBarEx
         {
-            public dB_Bar(Color Back, int W, int H)
+            public dB_Bar(Color BarColor, int W, int H)
             {
                 ProgressDirection = ProgressBarEx.ProgressBarEx.ProgressDir.Vertical;
                 Width = W;
                 Height = H;
-                ProgressColor = Back;
+                ProgressColor = BarColor;
                 BackgroundColor = Color.Black;
             }           
             public int Tp { get; set; }
@@ -694,12 +694,12 @@ namespace MIBEVO.AmpControl
             }
 
             /// <summary>
-            /// Acts only when Md equals this panel's Type. Active true hides channel B and widens
-            /// the channel A slider to the full width.
+            /// Acts only when PanelType equals this panel's Type. Active true hides channel B and
+            /// widens the channel A slider to the full width.
             /// </summary>
-            public void HideOrShow(bool Active, int Md)
+            public void HideOrShow(bool Active, int PanelType)
             {
-                if (Type == Md)
+                if (Type == PanelType)
                 {
                     if (Active == false)
                     {
